@@ -1,6 +1,7 @@
 using DiskCardGame;
 using InscryptionAPI.Encounters;
 using UnityEngine;
+using ZergMod;
 using ZergMod.Scripts.Encounters;
 
 namespace DiskCardGame.Zerg
