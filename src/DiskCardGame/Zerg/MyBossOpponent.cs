@@ -52,12 +52,12 @@ namespace DiskCardGame.Zerg
             ).Id;
 
 			// Adding Boss to Regions
-			foreach (RegionData allRegion in RegionManager.AllRegionsCopy)
+			foreach (RegionData region in RegionManager.AllRegionsCopy)
             {
 				// Clearing first makes this the only boss in every region; without it the game
 				// could still pick one of the built-in bosses.
-				allRegion.bosses.Clear();
-				allRegion.bosses.Add(ID);
+				region.bosses.Clear();
+				region.bosses.Add(ID);
             }
 		}
 
