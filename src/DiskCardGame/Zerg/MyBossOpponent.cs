@@ -113,8 +113,7 @@ namespace DiskCardGame.Zerg
 			yield return new WaitForSeconds(0.1f);
 			// Only opponent slots facing a player card are picked; if the player has no cards on
 			// the board, nothing is placed.
-			List<CardSlot> list = BoardManager.Instance.OpponentSlotsCopy.FindAll((CardSlot x) => x.opposingSlot.Card != null);
-			foreach (CardSlot slot in list)
+			foreach (CardSlot slot in BoardManager.Instance.OpponentSlotsCopy.FindAll((CardSlot x) => x.opposingSlot.Card != null))
 			{
 				// The board and queue were already cleared above, so each chosen slot is empty
 				// when a card is created in it.
