@@ -37,10 +37,10 @@ namespace DiskCardGame.Zerg
 			// the two end slots on a four-slot board.
 			if (nodeData.difficulty >= 15)
 			{
-				EncounterData.StartCondition item = new EncounterData.StartCondition();
-				item.cardsInOpponentSlots[0] =CardLoader.GetCardByName("BaitBucket");
-				item.cardsInOpponentSlots[3] = CardLoader.GetCardByName("BaitBucket");
-				result.startConditions.Add(item);
+				EncounterData.StartCondition startCondition = new EncounterData.StartCondition();
+				startCondition.cardsInOpponentSlots[0] = CardLoader.GetCardByName("BaitBucket");
+				startCondition.cardsInOpponentSlots[3] = CardLoader.GetCardByName("BaitBucket");
+				result.startConditions.Add(startCondition);
 			}
 			Plugin.Log.LogInfo("["+nameof(MyCustomBattleSequencer) +"] " + result.Blueprint);
 			Plugin.Log.LogInfo("["+nameof(MyCustomBattleSequencer) +"] " + result.Blueprint.name);
